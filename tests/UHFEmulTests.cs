@@ -21,6 +21,7 @@ public class UHFEmulTests
             Assert.Equal("0D", new Class_XML(Form_Main._strFileName).ReadFirstElement("Finish"));
 
             frmMain.Controls["Power"].Text = "150";
+            frmMain.Controls["Type"].Text = "";
             ((Button)frmMain.Controls["Save"]).PerformClick();
         }
         Assert.Equal("150", new Class_XML(Form_Main._strFileName).ReadFirstElement("Power"));
@@ -54,10 +55,15 @@ public class UHFEmulTests
         xmlTest.WriteFirstElement("/UHF_Emul/Setting/Absent", "1");
         Assert.Equal(strBefore, File.ReadAllText(_strTestFile));
 
-        // A write to an element with no text rebuilds the defaults.
+        // A write to an element with no text writes the value and keeps the other settings.
         File.WriteAllText(_strTestFile, "<UHF_Emul><Setting><Power /><Region>9</Region></Setting></UHF_Emul>");
         xmlTest.WriteFirstElement("/UHF_Emul/Setting/Power", "100");
-        Assert.Equal("200", xmlTest.ReadFirstElement("Power"));
-        Assert.Equal("3", xmlTest.ReadFirstElement("Region"));
+        Assert.Equal("100", xmlTest.ReadFirstElement("Power"));
+        Assert.Equal("9", xmlTest.ReadFirstElement("Region"));
+
+        // A malformed file reads as "" and is left closed.
+        File.WriteAllText(_strTestFile, "<UHF_Emul><Setting><Power>");
+        Assert.Equal("", xmlTest.ReadFirstElement("Type"));
+        new FileStream(_strTestFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
     }
 }

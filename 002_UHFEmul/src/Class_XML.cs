@@ -42,11 +42,15 @@ namespace UHF_Emul
                         break;
                     }
                 }
-                _xReader.Close();
             }
             catch (Exception exxcep)
             {
                 string strMsg = exxcep.Message;
+            }
+            finally
+            {
+                // Closed also when Read throws, so the file is not left open.
+                if (_xReader != null) _xReader.Close();
             }
             // Returns an empty string when the element is absent or the file cannot be read or
             // parsed.
@@ -65,17 +69,16 @@ namespace UHF_Emul
                 XmlNodeList nodes = xDoc.SelectNodes(strXPath);
                 foreach (XmlNode xNode in nodes)
                 {
-                    // Each matched node must already have a child, such as its text. Otherwise
-                    // this throws and the catch below runs.
-                    xNode.FirstChild.InnerText = strValue;
+                    // Sets the node's text, also where the node has none yet.
+                    xNode.InnerText = strValue;
                 }
                 xDoc.Save(_strFileName);
             }
             catch (Exception exxcep)
             {
                 string strMsg = exxcep.Message;
-                // On any failure the whole file is rebuilt with defaults, so every stored setting
-                // is reset and strValue is not written.
+                // A file that cannot be loaded or saved is rebuilt with defaults, and strValue is
+                // not written.
                 MakeDefaultXml();
             }
         }

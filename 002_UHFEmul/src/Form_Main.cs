@@ -46,8 +46,8 @@ namespace UHF_Emul
 
         private void Form_Main_Load(object sender, EventArgs e)
         {
-            // No Type means no readable settings file: write the defaults first.
-            if (_xmlSettings.ReadFirstElement("Type") == "")
+            // No settings file: write the defaults first.
+            if (!File.Exists(_strFileName))
             {
                 _xmlSettings.MakeDefaultXml();
             }

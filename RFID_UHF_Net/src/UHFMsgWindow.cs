@@ -55,7 +55,7 @@ namespace RFID_UHF_Net
                     {
                         // Only key codes 125 and 133 count as the trigger; every other key is
                         // ignored here but still handled by the base window below.
-                        if (((IntPtr)msg.WParam).ToInt32() == 125 || ((IntPtr)msg.WParam).ToInt32() == 133)
+                        if (msg.WParam.ToInt32() == 125 || msg.WParam.ToInt32() == 133)
                         {
                             // Unlike the custom messages, the key cases do not check the manager
                             // for null.
@@ -66,7 +66,7 @@ namespace RFID_UHF_Net
 
                 case WM_KEYUP:
                     {
-                        if (((IntPtr)msg.WParam).ToInt32() == 125 || ((IntPtr)msg.WParam).ToInt32() == 133)
+                        if (msg.WParam.ToInt32() == 125 || msg.WParam.ToInt32() == 133)
                         {
                             _Manager.OnPressedKey(false);
                         }

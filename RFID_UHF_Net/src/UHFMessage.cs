@@ -21,7 +21,7 @@ namespace RFID_UHF_Net
 
         #endregion
 
-        #region Contructor
+        #region Constructor
 
         public UHFMessage()
         {

@@ -27,7 +27,7 @@ namespace UHF_Emul
     interface IManageRfid
     {
         // definizione evento Inventory
-        event UHF_Emul.ReceivedTagInventory InventoryEvent;
+        event ReceivedTagInventory InventoryEvent;
 
         bool OpenRfid       (bool bOpen);  // apre o chiude il port del modulo UHF
         void Inventory      (bool bStart); // avvia o ferma Inventory 
